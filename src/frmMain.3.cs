@@ -364,7 +364,7 @@ namespace AuctionLowPriceGrabber
                                 }
                                 catch (Exception ep)
                                 {
-                                    this.dlg.Close();
+                                    dlg.Close();
                                     // A parse error shows its message and returns from FindA
                                     // altogether. Remaining checked sites are not searched and
                                     // WriteToMySql is not reached, while rows from sites already

@@ -378,7 +378,10 @@ namespace AuctionLowPriceGrabber
 			this.tbPageNum.Name = "tbPageNum";
 			this.tbPageNum.Location = new System.Drawing.Point(184, 72);
 			this.tbPageNum.Size = new System.Drawing.Size(300, 45);
+			this.tbPageNum.Maximum = 100;
+			this.tbPageNum.Minimum = 10;
 			this.tbPageNum.TickFrequency = 10;
+			this.tbPageNum.Value = 50;
 			// 
 			// button1
 			// 
@@ -518,7 +521,10 @@ namespace AuctionLowPriceGrabber
 			this.tbPageNum1.Name = "tbPageNum1";
 			this.tbPageNum1.Location = new System.Drawing.Point(274, 170);
 			this.tbPageNum1.Size = new System.Drawing.Size(140, 45);
+			this.tbPageNum1.Maximum = 100;
+			this.tbPageNum1.Minimum = 10;
 			this.tbPageNum1.TickFrequency = 10;
+			this.tbPageNum1.Value = 50;
 			// 
 			// groupBox1
 			// 

@@ -78,6 +78,13 @@ namespace AuctionLowPriceGrabber.Tests
 			return (T)typeof(frmMain).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form);
 		}
 
+		/// <summary>A member of one of the form's controls, such as the grid inside gridControl1.</summary>
+		public T Get<T>(string name, string member)
+		{
+			object control = Get<object>(name);
+			return (T)control.GetType().GetField(member, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(control);
+		}
+
 		public void Set(string name, object value)
 		{
 			typeof(frmMain).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(Form, value);

@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -6,6 +8,9 @@ namespace AuctionLowPriceGrabber.Tests
 {
 	public class StartTests
 	{
+		static string Ini = Path.Combine(Driver.Folder, "data.ini");
+		static string CategoriesFile = Path.Combine(Driver.Folder, "categories.xml");
+
 		[Fact]
 		public void StartFillsListsAndStatus()
 		{
@@ -15,14 +20,67 @@ namespace AuctionLowPriceGrabber.Tests
 				Assert.Equal(23, d.Get<CheckedListBox>("checkedListBox1").Items.Count);
 				Assert.Equal(23, d.Get<CheckedListBox>("checkedListBox2").Items.Count);
 				Assert.Equal("Any currency", d.Get<ComboBox>("comboBoxEdit3").Items[0]);
-				Assert.Equal(2, d.Get<ComboBox>("comboBoxEdit4").Items.Count);
+				Assert.Equal(new object[] { "Include", "Exclude" }, d.Get<ComboBox>("comboBoxEdit4").Items.Cast<object>());
 				Assert.True(d.Get<ComboBox>("lookUpEdit2").Items.Count > 200);
+				Assert.Equal(10, d.Get<TrackBar>("tbPageNum").Minimum);
+				Assert.Equal(100, d.Get<TrackBar>("tbPageNum").Maximum);
+				Assert.True(File.Exists(Path.Combine(Driver.Folder, "set_ro.xml")));
+				Assert.Empty(d.Messages);
+			}
+		}
+
+		[Fact]
+		public void CategoriesAreFetchedAndStoredWhenUpdateIsOn()
+		{
+			File.Delete(CategoriesFile);
+			using (Driver d = new Driver())
+			{
 				ComboBox categories = d.Get<ComboBox>("lookUpEdit1");
 				Assert.Equal("Any", categories.GetItemText(categories.Items[0]));
 				Assert.Equal(6, categories.Items.Count);
-				Assert.Equal(10, d.Get<TrackBar>("tbPageNum").Minimum);
-				Assert.Equal(100, d.Get<TrackBar>("tbPageNum").Maximum);
-				Assert.Empty(d.Messages);
+				Assert.Contains("Books", File.ReadAllText(CategoriesFile));
+				Assert.True(d.Get<MenuItem>("menuItem17").Checked);
+			}
+		}
+
+		[Fact]
+		public void CategoriesComeFromTheFileWhenUpdateIsOff()
+		{
+			string ini = File.ReadAllText(Ini);
+			string categoriesXml = File.ReadAllText(CategoriesFile);
+			try
+			{
+				File.WriteAllText(Ini, ini.Replace("Update_Categories=1", "Update_Categories=2"));
+				File.WriteAllText(CategoriesFile, "<Categories><Category ID=\"7\" Name=\"Stored only\"/></Categories>");
+				using (Driver d = new Driver())
+				{
+					ComboBox categories = d.Get<ComboBox>("lookUpEdit1");
+					Assert.Equal(2, categories.Items.Count);
+					Assert.Equal("Stored only", categories.GetItemText(categories.Items[1]));
+					Assert.False(d.Get<MenuItem>("menuItem17").Checked);
+				}
+			}
+			finally
+			{
+				File.WriteAllText(Ini, ini);
+				File.WriteAllText(CategoriesFile, categoriesXml);
+			}
+		}
+
+		[Fact]
+		public void MissingDataIniIsReported()
+		{
+			File.Move(Ini, Ini + ".away");
+			try
+			{
+				using (Driver d = new Driver())
+				{
+					Assert.Contains("Error in data.ini !", d.Messages);
+				}
+			}
+			finally
+			{
+				File.Move(Ini + ".away", Ini);
 			}
 		}
 	}

@@ -3,6 +3,7 @@
 // layout saving that the program uses.
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
@@ -38,6 +39,7 @@ namespace DevExpress.XtraGrid
 	{
 		internal DataGridView Grid = new DataGridView();
 		BaseView mainView;
+		IBindingList list;
 
 		public GridControl()
 		{
@@ -53,7 +55,26 @@ namespace DevExpress.XtraGrid
 		public object DataSource
 		{
 			get { return Grid.DataSource; }
-			set { Grid.DataSource = value; }
+			set
+			{
+				if (list != null)
+					list.ListChanged -= new ListChangedEventHandler(List_ListChanged);
+				Grid.DataSource = value;
+				list = ListBindingHelper.GetList(value) as IBindingList;
+				if (list != null)
+					list.ListChanged += new ListChangedEventHandler(List_ListChanged);
+			}
+		}
+
+		/// <summary>Shows the columns that the data source gains after it was bound.</summary>
+		void List_ListChanged(object sender, ListChangedEventArgs e)
+		{
+			if (e.ListChangedType == ListChangedType.PropertyDescriptorAdded || e.ListChangedType == ListChangedType.PropertyDescriptorDeleted)
+			{
+				object source = Grid.DataSource;
+				Grid.DataSource = null;
+				Grid.DataSource = source;
+			}
 		}
 
 		public string DataMember
@@ -202,11 +223,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 
 		void Grid_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e)
 		{
-			if (pendingLayout != null && GridControl.Grid.Columns.Count > 0)
-			{
-				ApplyLayout(pendingLayout);
+			if (pendingLayout != null && GridControl.Grid.Columns.Count > 0 && ApplyLayout(pendingLayout))
 				pendingLayout = null;
-			}
 		}
 
 		public DevExpress.XtraGrid.Export.GridViewExportLink CreateExportLink(DevExpress.XtraExport.IExportProvider provider)
@@ -259,14 +277,14 @@ namespace DevExpress.XtraGrid.Views.Grid
 
 		void SetLayout(string xml)
 		{
-			if (GridControl.Grid.Columns.Count == 0)
+			if (GridControl.Grid.Columns.Count == 0 || !ApplyLayout(xml))
 				pendingLayout = xml;
-			else
-				ApplyLayout(xml);
 		}
 
-		void ApplyLayout(string xml)
+		/// <summary>Applies the layout to the columns there are; true when it named no other.</summary>
+		bool ApplyLayout(string xml)
 		{
+			bool all = true;
 			XmlDocument doc = new XmlDocument();
 			doc.LoadXml(xml);
 			List<KeyValuePair<int, DataGridViewColumn>> order = new List<KeyValuePair<int, DataGridViewColumn>>();
@@ -274,7 +292,10 @@ namespace DevExpress.XtraGrid.Views.Grid
 			{
 				DataGridViewColumn c = GridControl.Grid.Columns[col.GetAttribute("Name")];
 				if (c == null)
+				{
+					all = false;
 					continue;
+				}
 				c.Visible = bool.Parse(col.GetAttribute("Visible"));
 				c.Width = int.Parse(col.GetAttribute("Width"));
 				order.Add(new KeyValuePair<int, DataGridViewColumn>(int.Parse(col.GetAttribute("DisplayIndex")), c));
@@ -282,6 +303,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 			order.Sort((a, b) => a.Key.CompareTo(b.Key));
 			foreach (KeyValuePair<int, DataGridViewColumn> p in order)
 				p.Value.DisplayIndex = Math.Min(p.Key, GridControl.Grid.Columns.Count - 1);
+			return all;
 		}
 	}
 }
