@@ -781,7 +781,7 @@ namespace AuctionLowPriceGrabber
 						if (ip>0)
 						{
 							leftd=line.Substring(ip,line.Length-ip-5);
-							object[] dmp= new object[8]{"<a href=", leftd,set11,
+							object[] dmp= new object[9]{"<a href=",set11, leftd,set11,
 														" target=",set11,"_blank",set11,">Link</a></td>"};
 							link=String.Concat(dmp);
 							line=line.Replace(leftd, link);

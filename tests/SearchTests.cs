@@ -150,7 +150,8 @@ namespace AuctionLowPriceGrabber.Tests
 				Assert.Single(d.Messages);
 				Assert.Contains("format", d.Messages[0]);
 				Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is frmProgress && f.Visible);
-				Assert.False(d.Get<frmProgress>("dlg").IsDisposed);
+				string proposed;
+				Assert.True(System.IO.File.Exists(ExportTests.Export(d, "menuItem12", ".txt", out proposed)));
 			}
 		}
 
