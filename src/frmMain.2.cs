@@ -146,7 +146,7 @@ namespace AuctionLowPriceGrabber
                 if (vi > vl)
                 {
                     System.IO.File.Delete("set_ro.xml");
-                    System.IO.File.Move("set_r.xml", "set_ro.xml");
+                    System.IO.File.Copy("set_r.xml", "set_ro.xml");
                 }
 
 

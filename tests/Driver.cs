@@ -44,7 +44,15 @@ namespace AuctionLowPriceGrabber.Tests
 			timer.Tick += Answer;
 			timer.Start();
 			Form = new frmMain();
-			Form.Show();
+			try
+			{
+				Form.Show();
+			}
+			catch (NullReferenceException)
+			{
+				// Mono's Show fails on a form that its Load has already closed (Application.Exit).
+				Assert.True(Form.IsDisposed);
+			}
 			Pump();
 		}
 

@@ -38,11 +38,7 @@ namespace DevExpress.XtraGrid.Export
 
 		public void ExportTo(bool createDocument)
 		{
-			List<DataGridViewColumn> columns = new List<DataGridViewColumn>();
-			foreach (DataGridViewColumn c in Grid.Columns)
-				if (c.Visible)
-					columns.Add(c);
-			columns.Sort((a, b) => a.DisplayIndex.CompareTo(b.DisplayIndex));
+			List<DataGridViewColumn> columns = DevExpress.XtraGrid.Views.Grid.GridView.DisplayOrder(Grid).FindAll(c => c.Visible);
 			string[] captions = new string[columns.Count];
 			for (int i = 0; i < columns.Count; i++)
 				captions[i] = columns[i].HeaderText;

@@ -127,8 +127,19 @@ namespace DevExpress.XtraGrid.Columns
 			set
 			{
 				Column.Visible = value >= 0;
-				if (value >= 0)
-					Column.DisplayIndex = Math.Min(value, Column.DataGridView.Columns.Count - 1);
+				if (value < 0)
+					return;
+				List<DataGridViewColumn> order = GridView.DisplayOrder(Column.DataGridView);
+				order.Remove(Column);
+				int position = order.Count;
+				for (int i = 0, visible = 0; i < order.Count; i++)
+					if (order[i].Visible && visible++ == value)
+					{
+						position = i;
+						break;
+					}
+				order.Insert(position, Column);
+				GridView.SetDisplayOrder(order);
 			}
 		}
 
@@ -300,10 +311,39 @@ namespace DevExpress.XtraGrid.Views.Grid
 				c.Width = int.Parse(col.GetAttribute("Width"));
 				order.Add(new KeyValuePair<int, DataGridViewColumn>(int.Parse(col.GetAttribute("DisplayIndex")), c));
 			}
+			List<DataGridViewColumn> columns = DisplayOrder(GridControl.Grid);
 			order.Sort((a, b) => a.Key.CompareTo(b.Key));
 			foreach (KeyValuePair<int, DataGridViewColumn> p in order)
-				p.Value.DisplayIndex = Math.Min(p.Key, GridControl.Grid.Columns.Count - 1);
+			{
+				columns.Remove(p.Value);
+				columns.Insert(Math.Min(p.Key, columns.Count), p.Value);
+			}
+			SetDisplayOrder(columns);
 			return all;
+		}
+
+		internal static List<DataGridViewColumn> DisplayOrder(DataGridView grid)
+		{
+			List<DataGridViewColumn> columns = new List<DataGridViewColumn>();
+			foreach (DataGridViewColumn c in grid.Columns)
+				columns.Add(c);
+			columns.Sort((a, b) => a.DisplayIndex.CompareTo(b.DisplayIndex));
+			return columns;
+		}
+
+		/// <summary>Puts the columns in the given order, in the collection and on screen.</summary>
+		internal static void SetDisplayOrder(List<DataGridViewColumn> columns)
+		{
+			DataGridView grid = columns[0].DataGridView;
+			// Mono's grid sorts columns of equal DisplayIndex by their index, so both orders are set.
+			for (int i = 0; i < columns.Count; i++)
+				if (grid.Columns[i] != columns[i])
+				{
+					grid.Columns.Remove(columns[i]);
+					grid.Columns.Insert(i, columns[i]);
+				}
+			for (int i = 0; i < columns.Count; i++)
+				columns[i].DisplayIndex = i;
 		}
 	}
 }
