@@ -457,7 +457,7 @@ namespace AuctionLowPriceGrabber
 			if(MessageBox.Show("Exit application?", "Exit", MessageBoxButtons.YesNo) == DialogResult.Yes)
 			{
 				this.frmMain_SaveLay(2);
-				e.Cancel=false; System.Windows.Forms.Application.Exit();
+				e.Cancel=false;
 			}
 			else
 			{

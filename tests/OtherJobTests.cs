@@ -162,34 +162,42 @@ namespace AuctionLowPriceGrabber.Tests
 		{
 			string layout = Path.Combine(Driver.Folder, "PriceLay.xml");
 			File.Delete(layout);
-			using (Driver d = new Driver())
+			try
 			{
-				d.Click("menuItem4");
-				Assert.Equal(new[] { "Exit application?" }, d.Messages);
-				Assert.True(d.Form.Visible);
-				Assert.False(File.Exists(layout));
+				using (Driver d = new Driver())
+				{
+					d.Click("menuItem4");
+					d.Form.Close();
+					Assert.Equal(new[] { "Exit application?", "Exit application?" }, d.Messages);
+					Assert.True(d.Form.Visible);
+					Assert.False(File.Exists(layout));
 
-				CheckedListBox list = d.Get<CheckedListBox>("checkedListBox1");
-				list.SetItemChecked(list.Items.IndexOf("United_States"), true);
-				d.Get<TextBox>("tbFindString").Text = "camera";
-				d.Click("button1");
-				ColumnView view = d.Get<ColumnView>("gridView1");
-				view.Columns.ColumnByName("Title").Width = 333;
-				view.Columns.ColumnByName("URL").VisibleIndex = 0;
-				d.Answers.Enqueue(DialogResult.Yes);
-				d.Answers.Enqueue(DialogResult.Yes);
-				d.Click("menuItem4");
-				Assert.True(File.Exists(layout));
+					CheckedListBox list = d.Get<CheckedListBox>("checkedListBox1");
+					list.SetItemChecked(list.Items.IndexOf("United_States"), true);
+					d.Get<TextBox>("tbFindString").Text = "camera";
+					d.Click("button1");
+					ColumnView view = d.Get<ColumnView>("gridView1");
+					view.Columns.ColumnByName("Title").Width = 333;
+					view.Columns.ColumnByName("URL").VisibleIndex = 0;
+					d.Answers.Enqueue(DialogResult.Yes);
+					d.Form.Close();
+					Assert.True(File.Exists(layout));
+					Assert.False(d.Form.Visible);
+				}
+				using (Driver d = new Driver())
+				{
+					CheckedListBox list = d.Get<CheckedListBox>("checkedListBox1");
+					list.SetItemChecked(list.Items.IndexOf("United_States"), true);
+					d.Get<TextBox>("tbFindString").Text = "camera";
+					d.Click("button1");
+					ColumnView view = d.Get<ColumnView>("gridView1");
+					Assert.Equal(333, view.Columns.ColumnByName("Title").Width);
+					Assert.Equal(0, view.Columns.ColumnByName("URL").VisibleIndex);
+				}
 			}
-			using (Driver d = new Driver())
+			finally
 			{
-				CheckedListBox list = d.Get<CheckedListBox>("checkedListBox1");
-				list.SetItemChecked(list.Items.IndexOf("United_States"), true);
-				d.Get<TextBox>("tbFindString").Text = "camera";
-				d.Click("button1");
-				ColumnView view = d.Get<ColumnView>("gridView1");
-				Assert.Equal(333, view.Columns.ColumnByName("Title").Width);
-				Assert.Equal(0, view.Columns.ColumnByName("URL").VisibleIndex);
+				File.Delete(layout);
 			}
 		}
 	}
