@@ -114,6 +114,17 @@ namespace AuctionLowPriceGrabber.Tests
 		}
 
 		[Fact]
+		public void HomePageGoesToTheBrowser()
+		{
+			using (Driver d = new Driver())
+			{
+				d.Click("menuItem11");
+				// As for an open listing, Mono 6.8 reports that it cannot hand the URL on.
+				Assert.Equal(new[] { "Cannot find the specified file" }, d.Messages);
+			}
+		}
+
+		[Fact]
 		public void AboutShowsNameAndVersion()
 		{
 			using (Driver d = new Driver())
