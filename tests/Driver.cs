@@ -111,7 +111,7 @@ namespace AuctionLowPriceGrabber.Tests
 		/// <summary>Answers a save dialog with path; returns the file name it proposed.</summary>
 		public static string Save(Form dialog, string path)
 		{
-			ComboBox name = Find<ComboBox>(dialog, c => c.GetType() == typeof(ComboBox) && c.Items.Count == 0 || c.Text.Length > 0 && !c.Text.Contains("|") && c.Items.Count == 0);
+			ComboBox name = Find<ComboBox>(dialog, c => c.GetType() == typeof(ComboBox) && c.Items.Count == 0);
 			string proposed = name.Text;
 			name.Text = path;
 			Find<Button>(dialog, b => b.Text == "Save").PerformClick();

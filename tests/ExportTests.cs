@@ -28,10 +28,7 @@ namespace AuctionLowPriceGrabber.Tests
 		static Driver Searched()
 		{
 			Driver d = new Driver();
-			CheckedListBox list = d.Get<CheckedListBox>("checkedListBox1");
-			list.SetItemChecked(list.Items.IndexOf("United_States"), true);
-			d.Get<TextBox>("tbFindString").Text = "camera";
-			d.Click("button1");
+			SearchTests.Quick(d, "camera", "United_States");
 			return d;
 		}
 

@@ -100,10 +100,7 @@ namespace AuctionLowPriceGrabber.Tests
 			{
 				d.Click("button2");
 				Assert.Empty(d.Messages);
-				CheckedListBox list = d.Get<CheckedListBox>("checkedListBox1");
-				list.SetItemChecked(list.Items.IndexOf("United_States"), true);
-				d.Get<TextBox>("tbFindString").Text = "camera";
-				d.Click("button1");
+				SearchTests.Quick(d, "camera", "United_States");
 				DataGridView grid = d.Get<DataGridView>("gridControl1", "Grid");
 				grid.CurrentCell = grid.Rows[2].Cells[0];
 				Assert.Equal("110003", ((DataRowView)d.Form.BindingContext[d.Get<DataTable>("_Table"), ""].Current)["ItemID"]);
@@ -183,10 +180,7 @@ namespace AuctionLowPriceGrabber.Tests
 					Assert.True(d.Form.Visible);
 					Assert.False(File.Exists(layout));
 
-					CheckedListBox list = d.Get<CheckedListBox>("checkedListBox1");
-					list.SetItemChecked(list.Items.IndexOf("United_States"), true);
-					d.Get<TextBox>("tbFindString").Text = "camera";
-					d.Click("button1");
+					SearchTests.Quick(d, "camera", "United_States");
 					ColumnView view = d.Get<ColumnView>("gridView1");
 					view.Columns.ColumnByName("Title").Width = 333;
 					view.Columns.ColumnByName("URL").VisibleIndex = 0;
@@ -197,10 +191,7 @@ namespace AuctionLowPriceGrabber.Tests
 				}
 				using (Driver d = new Driver())
 				{
-					CheckedListBox list = d.Get<CheckedListBox>("checkedListBox1");
-					list.SetItemChecked(list.Items.IndexOf("United_States"), true);
-					d.Get<TextBox>("tbFindString").Text = "camera";
-					d.Click("button1");
+					SearchTests.Quick(d, "camera", "United_States");
 					ColumnView view = d.Get<ColumnView>("gridView1");
 					Assert.Equal(333, view.Columns.ColumnByName("Title").Width);
 					Assert.Equal(0, view.Columns.ColumnByName("URL").VisibleIndex);

@@ -14,7 +14,7 @@ namespace AuctionLowPriceGrabber.Tests
 			return d.Get<DataTable>("_Table");
 		}
 
-		static void Quick(Driver d, string query, params string[] sites)
+		internal static void Quick(Driver d, string query, params string[] sites)
 		{
 			CheckedListBox list = d.Get<CheckedListBox>("checkedListBox1");
 			foreach (string site in sites)
