@@ -54,13 +54,14 @@ namespace AuctionLowPriceGrabber.Tests
 		{
 			using (Driver d = new Driver())
 			{
+				long before = Recorded(d, "camera");
 				Quick(d, "camera", "United_States");
 				Assert.Empty(d.Messages);
 				Assert.Equal(new[] { "110001", "110002", "110003", "110004", "110006", "110008", "110009" }, Items(d));
 				Assert.All(Rows(d).Rows.Cast<DataRow>(), r => Assert.Contains("camera", ((string)r["Title"]).ToLower()));
 				Assert.Equal(7, d.Get<DataGridView>("gridControl1", "Grid").Rows.Count);
 				Assert.Empty(d.Messages);
-				Assert.True(Recorded(d, "camera") > 0);
+				Assert.Equal(before + 1, Recorded(d, "camera"));
 			}
 		}
 
@@ -133,7 +134,8 @@ namespace AuctionLowPriceGrabber.Tests
 				filter(() => d.Get<ComboBox>("comboBoxEdit4").Text = "Exclude", new[] { "110002", "110003", "110008", "110009" }, () => d.Get<RadioButton>("radioButton1").Checked = true);
 				filter(() => d.Get<TextBox>("textBox3").Text = "10001", new[] { "110001", "110003", "110004" }, () => d.Get<TextBox>("textBox3").Text = "");
 				ComboBox country = d.Get<ComboBox>("lookUpEdit2");
-				filter(() => country.SelectedIndex = country.FindStringExact("Canada"), new[] { "110003" }, () => { });
+				filter(() => { country.SelectedIndex = country.FindStringExact("Canada"); d.Get<RadioButton>("radioButton3").Checked = true; }, new[] { "110003" }, () => { });
+				filter(() => d.Get<RadioButton>("radioButton4").Checked = true, new[] { "110001", "110003", "110004" }, () => { });
 				Assert.Empty(d.Messages);
 			}
 		}

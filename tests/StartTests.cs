@@ -14,6 +14,8 @@ namespace AuctionLowPriceGrabber.Tests
 		[Fact]
 		public void StartFillsListsAndStatus()
 		{
+			string settings = Path.Combine(Driver.Folder, "set_ro.xml");
+			File.Delete(settings);
 			using (Driver d = new Driver())
 			{
 				Assert.Equal("Status : Online", d.Get<StatusBarPanel>("panelInet").Text);
@@ -24,7 +26,7 @@ namespace AuctionLowPriceGrabber.Tests
 				Assert.True(d.Get<ComboBox>("lookUpEdit2").Items.Count > 200);
 				Assert.Equal(10, d.Get<TrackBar>("tbPageNum").Minimum);
 				Assert.Equal(100, d.Get<TrackBar>("tbPageNum").Maximum);
-				Assert.True(File.Exists(Path.Combine(Driver.Folder, "set_ro.xml")));
+				Assert.Equal(File.ReadAllBytes(Path.Combine(Driver.Folder, "set_r.xml")), File.ReadAllBytes(settings));
 				Assert.Empty(d.Messages);
 			}
 		}

@@ -82,11 +82,21 @@ namespace eBay.Service.Call
 				return false;
 			if (SearchLocationFilter != null && SearchLocationFilter.Currency != 0 && l.Currency != SearchLocationFilter.Currency)
 				return false;
-			if (SearchLocationFilter != null && SearchLocationFilter.CountryCodeSpecified && l.Country != SearchLocationFilter.CountryCode.ToString())
+			if (SearchLocationFilter != null && SearchLocationFilter.CountryCodeSpecified && !InCountry(l, SearchLocationFilter.CountryCode.ToString()))
 				return false;
 			if (!string.IsNullOrEmpty(LocalSearchPostalCode) && l.PostalCode != LocalSearchPostalCode)
 				return false;
 			return true;
+		}
+
+		/// <summary>Located in the country; unless ItemLocatedIn is asked for, shipping there will also do.</summary>
+		bool InCountry(CatalogListing l, string code)
+		{
+			if (l.Country == code)
+				return true;
+			if (SearchLocationFilter.ItemLocationSpecified && SearchLocationFilter.ItemLocation == ItemLocationCodeType.ItemLocatedIn)
+				return false;
+			return Array.IndexOf(l.ShipsTo, code) >= 0 || Array.IndexOf(l.ShipsTo, "Worldwide") >= 0;
 		}
 
 		static SearchResultItemType ToResult(Catalog catalog, CatalogListing l)

@@ -25,6 +25,8 @@ namespace eBay.Service.Util
 		public int Bids;
 		public bool PayPal;
 		public DateTime Start, End;
+		/// <summary>Two-letter codes of the countries the seller ships to, or Worldwide.</summary>
+		public string[] ShipsTo;
 	}
 
 	public class Catalog
@@ -71,6 +73,7 @@ namespace eBay.Service.Util
 						l.PostalCode = f[13];
 						l.Start = DateTime.Parse(f[14], CultureInfo.InvariantCulture);
 						l.End = DateTime.Parse(f[15], CultureInfo.InvariantCulture);
+						l.ShipsTo = f[16].Split(' ');
 						c.Listings.Add(l);
 						break;
 				}
