@@ -21,7 +21,7 @@ namespace AuctionLowPriceGrabber.Tests
 		public frmMain Form;
 		public List<string> Messages = new List<string>();
 		public Queue<DialogResult> Answers = new Queue<DialogResult>();
-		public Func<Form, bool> OnDialog = f => false;
+		public Action<Form> OnDialog = f => { };
 		Timer timer = new Timer();
 
 		[System.Runtime.InteropServices.DllImport("__Internal")]

@@ -18,7 +18,6 @@ namespace AuctionLowPriceGrabber.Tests
 			d.OnDialog = f =>
 			{
 				name = Driver.Save(f, path);
-				return true;
 			};
 			d.Click(menuItem);
 			proposed = name;
@@ -108,7 +107,6 @@ namespace AuctionLowPriceGrabber.Tests
 				d.OnDialog = f =>
 				{
 					Driver.Find<Button>(f, b => b.Text == "Cancel").PerformClick();
-					return true;
 				};
 				d.Messages.Clear();
 				d.Click("menuItem3");

@@ -20,10 +20,11 @@ namespace AuctionLowPriceGrabber.Tests
 			string site = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(site);
 			string stubs = Path.GetFullPath(Path.Combine(Driver.Folder, "..", "..", "..", "..", "stubs", "vendor-site"));
-			string crypt = new frmMain().Crypt("r7Qm2xLp9Vd4", "9.0");
+			frmMain program = new frmMain();
 			string xml = File.ReadAllText(Path.Combine(stubs, "set_r.xml"));
-			xml = System.Text.RegularExpressions.Regex.Replace(xml, "<VersionApplication ID=\"[^\"]*\"/>", "<VersionApplication ID=\"" + crypt + "\"/>");
-			xml = System.Text.RegularExpressions.Regex.Replace(xml, "<VersionSet ID=\"[^\"]*\"/>", "<VersionSet ID=\"" + new frmMain().Crypt("r7Qm2xLp9Vd4", "2") + "\"/>");
+			xml = System.Text.RegularExpressions.Regex.Replace(xml, "<VersionApplication ID=\"[^\"]*\"/>", "<VersionApplication ID=\"" + program.Crypt("r7Qm2xLp9Vd4", "9.0") + "\"/>");
+			xml = System.Text.RegularExpressions.Regex.Replace(xml, "<VersionSet ID=\"[^\"]*\"/>", "<VersionSet ID=\"" + program.Crypt("r7Qm2xLp9Vd4", "2") + "\"/>");
+			program.Dispose();
 			File.WriteAllText(Path.Combine(site, "set_r.xml"), xml);
 			if (withSetup)
 			{
@@ -131,7 +132,6 @@ namespace AuctionLowPriceGrabber.Tests
 				{
 					text = Driver.Find<Label>(f, l => true).Text;
 					Driver.Find<Button>(f, b => b.Text == "OK").PerformClick();
-					return true;
 				};
 				d.Click("menuItem7");
 				Assert.Equal("AuctionLowPriceGrabber 1.0.0", text);
@@ -147,7 +147,7 @@ namespace AuctionLowPriceGrabber.Tests
 				d.OnDialog = f =>
 				{
 					if (id != null)
-						return false;
+						return;
 					id = Driver.Find<TextBox>(f, t => t.ReadOnly).Text;
 					Driver.Find<TextBox>(f, t => !t.ReadOnly).Text = "KEY-1234";
 					// Clicked after this tick, so that the timer can answer the message box it opens.
@@ -156,7 +156,6 @@ namespace AuctionLowPriceGrabber.Tests
 						Driver.Find<Button>(f, b => b.Text == "Register").PerformClick();
 						Driver.Find<Button>(f, b => b.Text == "Close").PerformClick();
 					}));
-					return true;
 				};
 				d.Click("menuItem9");
 				Assert.Equal(new Identificator.PersonalID().ID, id);

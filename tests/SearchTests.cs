@@ -91,7 +91,6 @@ namespace AuctionLowPriceGrabber.Tests
 					Assert.IsType<frmByNowOrLater>(f);
 					asked++;
 					f.DialogResult = answer;
-					return true;
 				};
 				Quick(d, "camera", "Germany", "United_States");
 				Assert.Equal(new[] { "330001", "330002" }, Items(d));
