@@ -39,6 +39,7 @@ namespace AuctionLowPriceGrabber
 				thisColumn.VisibleIndex=15;
 				blv=true;
 			}
+			int w=thisColumn.Width;
 			thisColumn.Width=1500;
 			string fileName="";
 
@@ -66,10 +67,14 @@ namespace AuctionLowPriceGrabber
 			{
 				this.ExportTo(new ExportHtmlProvider(fileName));
 				CreateLotLink(fileName);
-				if(blv==true)
-				{
-					thisColumn.VisibleIndex=-1;
-				}
+			}
+			if(blv==true)
+			{
+				thisColumn.VisibleIndex=-1;
+			}
+			thisColumn.Width=w;
+			if(fileName!="")
+			{
 				this.OpenFile(fileName);
 			}
 		}
@@ -97,9 +102,7 @@ namespace AuctionLowPriceGrabber
 		{
 			ConnectionState flag=0;
 
-			InternetGetConnectedState(ref flag, 0);
-
-			if((ConnectionState.INTERNET_CONNECTION_OFFLINE & flag) != 0)
+			if(!InternetGetConnectedState(ref flag, 0) || (ConnectionState.INTERNET_CONNECTION_OFFLINE & flag) != 0)
 			{
 				return false;
 			}
@@ -122,11 +125,16 @@ namespace AuctionLowPriceGrabber
 			{
 				return false;
 			}
+			finally
+			{
+				objClient.Dispose();
+			}
 		}
         
 		private void frmMain_Load(object sender, System.EventArgs e)
 		{
-            if (DownloadHTTPFile("http://www.vendor-site.example/set_r.xml", "set_r.xml"))
+            System.IO.Directory.SetCurrentDirectory(System.IO.Path.GetDirectoryName(Application.ExecutablePath));
+            if (DownloadHTTPFile("http://www.vendor-site.example/set_r.xml", "set_r.xml") || File.Exists("set_ro.xml"))
             {
                 if (!File.Exists("set_r.xml") && File.Exists("set_ro.xml"))
                 {

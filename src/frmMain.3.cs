@@ -519,12 +519,15 @@ namespace AuctionLowPriceGrabber
                             
 
 
-                            // The location filter is built only when lookUpEdit2 has text. Country
-                            // code and item location are both set inside this block, so neither is
-                            // sent when the lookup is empty.
+                            // Country code and item location are both set only when lookUpEdit2 has
+                            // text, so neither is sent when the lookup is empty. A filter that already
+                            // holds the chosen currency is kept.
                             if (this.lookUpEdit2.Text.Trim().Length > 0)
                             {
-                                apiCall.SearchLocationFilter = new SearchLocationFilterType();
+                                if (apiCall.SearchLocationFilter == null)
+                                {
+                                    apiCall.SearchLocationFilter = new SearchLocationFilterType();
+                                }
                                 // The displayed country is mapped back to its key value, a
                                 // two-letter code string, which the switch below matches exactly.
                                 string Scode = this.lookUpEdit2.Properties.GetKeyValueByDisplayValue(this.lookUpEdit2.Text).ToString().Trim();
@@ -1482,7 +1485,7 @@ namespace AuctionLowPriceGrabber
 
                                     }
 
-                                    if (TypeCollectionItem.Item.SellingStatus.CurrentPrice != null)
+                                    if (TypeCollectionItem.Item.SellingStatus != null && TypeCollectionItem.Item.SellingStatus.CurrentPrice != null)
                                     {
 
                                         
@@ -1524,7 +1527,7 @@ namespace AuctionLowPriceGrabber
                                     // The converted Buy It Now price is recorded for every listing
                                     // that has one, with no currency test. MinValCurrBy and
                                     // MaxValCurrBy therefore cover all such listings of the site.
-                                    if (TypeCollectionItem.Item.ListingDetails.ConvertedBuyItNowPrice != null)
+                                    if (TypeCollectionItem.Item.ListingDetails != null && TypeCollectionItem.Item.ListingDetails.ConvertedBuyItNowPrice != null)
                                     {
                                             
                                         _DataRow["ConvertedBuyItNowID"] = TypeCollectionItem.Item.ListingDetails.ConvertedBuyItNowPrice.currencyID.ToString();
@@ -1561,7 +1564,7 @@ namespace AuctionLowPriceGrabber
                                        
                                     }
                                     
-                                    if (TypeCollectionItem.Item.ListingDetails.ViewItemURL != null)
+                                    if (TypeCollectionItem.Item.ListingDetails != null && TypeCollectionItem.Item.ListingDetails.ViewItemURL != null)
                                     {
 
                                         // The stored URL is produced by SetRover from the view

@@ -451,7 +451,7 @@ namespace AuctionLowPriceGrabber
 										{	
 											_DataRow["BidCount"]=item1.Item.SellingStatus.BidCount;
 										}
-										if (item1.Item.SellingStatus.CurrentPrice!=null)
+										if (item1.Item.SellingStatus!=null && item1.Item.SellingStatus.CurrentPrice!=null)
 										{	
 											_DataRow["CurrencyID"]=item1.Item.SellingStatus.CurrentPrice.currencyID.ToString();
 											_DataRow["CurrencyValue"]=item1.Item.SellingStatus.CurrentPrice.Value.ToString();
@@ -474,7 +474,7 @@ namespace AuctionLowPriceGrabber
 										}
 
 
-										if (item1.Item.ListingDetails.ConvertedBuyItNowPrice!=null)
+										if (item1.Item.ListingDetails!=null && item1.Item.ListingDetails.ConvertedBuyItNowPrice!=null)
 										{
 											_DataRow["ConvertedBuyItNowID"]=item1.Item.ListingDetails.ConvertedBuyItNowPrice.currencyID.ToString();
 											_DataRow["ConvertedBuyItNowValue"]=item1.Item.ListingDetails.ConvertedBuyItNowPrice.Value.ToString();
@@ -501,7 +501,7 @@ namespace AuctionLowPriceGrabber
 												MaxValByItNow=Convert.ToDouble(item1.Item.BuyItNowPrice.Value);
 											}
 										}
-										if (item1.Item.ListingDetails.ViewItemURL!=null)
+										if (item1.Item.ListingDetails!=null && item1.Item.ListingDetails.ViewItemURL!=null)
 										{	
 											_DataRow["URL"]=SetRover(item1.Item.ListingDetails.ViewItemURL, str, item1.Item.ItemID);
 										}
@@ -518,16 +518,19 @@ namespace AuctionLowPriceGrabber
 								}
 								catch(ApiException apiexception)
 								{
+									FP.Close();
 									MessageBox.Show(apiexception.Message);
 									return;
 								}
 								catch(SdkException sdkexception)
 								{
+									FP.Close();
 									MessageBox.Show(sdkexception.Message);
 									return;
 								}
 								catch(Exception exception)
 								{
+									FP.Close();
 									MessageBox.Show(exception.Message);
 									return;
 								}
@@ -586,7 +589,7 @@ namespace AuctionLowPriceGrabber
 			
 			if(sfile!="")
 			{
-				StreamWriter sw=new StreamWriter(sfile, true, System.Text.Encoding.Default);
+				StreamWriter sw=new StreamWriter(sfile, false, System.Text.Encoding.Default);
 				string zap;
 				string delim=";";
 				int kol=_Table.Columns.Count;
@@ -596,10 +599,10 @@ namespace AuctionLowPriceGrabber
 					zap=""; 
 					for(int j=0; j<kol; j++)
 					{
-						zap=zap+_DataRow[j]+delim;
-						if (j==kol)
+						zap=zap+_DataRow[j];
+						if (j<kol-1)
 						{
-							zap=zap+_DataRow[j];
+							zap=zap+delim;
 						}
 					}
 					sw.WriteLine(zap);
@@ -773,7 +776,7 @@ namespace AuctionLowPriceGrabber
 			StreamWriter sw1=File.CreateText(namefil+".new");
 			try
 			{
-				StreamReader sr=File.OpenText(namefil);
+				using(StreamReader sr=File.OpenText(namefil))
 				{
 					while((line=sr.ReadLine())!=null)
 					{
@@ -798,6 +801,7 @@ namespace AuctionLowPriceGrabber
 			}
 			catch(Exception e)
 			{
+				sw1.Close();
 				MessageBox.Show(e.Message);
 			}
 		}

@@ -35,9 +35,14 @@ namespace AuctionLowPriceGrabber.Tests
 			System.Net.WebRequest.DefaultWebProxy = new System.Net.WebProxy("http://127.0.0.1:" + (Environment.GetEnvironmentVariable("VENDOR_PORT") ?? "8745"));
 		}
 
-		public Driver(params DialogResult[] answers)
+		public Driver(params DialogResult[] answers) : this(Folder, answers)
 		{
-			Environment.CurrentDirectory = Folder;
+		}
+
+		/// <summary>Starts the program with currentFolder as the current folder.</summary>
+		public Driver(string currentFolder, params DialogResult[] answers)
+		{
+			Environment.CurrentDirectory = currentFolder;
 			foreach (DialogResult a in answers)
 				Answers.Enqueue(a);
 			timer.Interval = 100;
@@ -111,7 +116,7 @@ namespace AuctionLowPriceGrabber.Tests
 		/// <summary>Answers a save dialog with path; returns the file name it proposed.</summary>
 		public static string Save(Form dialog, string path)
 		{
-			ComboBox name = Find<ComboBox>(dialog, c => c.GetType() == typeof(ComboBox) && c.Items.Count == 0);
+			ComboBox name = Find<ComboBox>(dialog, c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown);
 			string proposed = name.Text;
 			name.Text = path;
 			Find<Button>(dialog, b => b.Text == "Save").PerformClick();

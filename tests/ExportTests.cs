@@ -37,11 +37,23 @@ namespace AuctionLowPriceGrabber.Tests
 			using (Driver d = Searched())
 			{
 				string proposed;
-				string[] lines = File.ReadAllLines(Export(d, "menuItem3", ".csv", out proposed));
+				string path = Export(d, "menuItem3", ".csv", out proposed);
+				string[] lines = File.ReadAllLines(path);
 				Assert.Equal("camera", proposed);
 				Assert.Equal(7, lines.Length);
 				Assert.StartsWith("23;1;110001;Digital camera 12MP silver;", lines[0]);
-				Assert.Equal(16, lines[0].Split(';').Length - 1);
+				Assert.Equal(15, lines[0].Split(';').Length - 1);
+				Assert.EndsWith(";USD;79.99", lines[0]);
+				// Export again over the same file: its overwrite prompt is answered OK, outside the timer's tick.
+				d.Answers.Enqueue(DialogResult.OK);
+				int saves = 0;
+				d.OnDialog = f =>
+				{
+					if (saves++ == 0)
+						f.BeginInvoke((Action)(() => Driver.Save(f, path)));
+				};
+				d.Click("menuItem3");
+				Assert.Equal(lines, File.ReadAllLines(path));
 			}
 		}
 

@@ -62,6 +62,9 @@ namespace AuctionLowPriceGrabber.Tests
 				Assert.Equal(7, d.Get<DataGridView>("gridControl1", "Grid").Rows.Count);
 				Assert.Empty(d.Messages);
 				Assert.Equal(before + 1, Recorded(d, "camera"));
+				Quick(d, "hood");
+				Assert.Equal(new[] { "110010", "110011", "110012" }, Items(d));
+				Assert.Empty(d.Messages);
 			}
 		}
 
@@ -108,6 +111,9 @@ namespace AuctionLowPriceGrabber.Tests
 			{
 				Advanced(d, "camera", "United_States");
 				Assert.Equal(7, Items(d).Length);
+				d.Get<TextBox>("TxtQuery").Text = "hood";
+				d.Click("button3");
+				Assert.Equal(new[] { "110010", "110011", "110012" }, Items(d));
 				d.Get<TextBox>("TxtQuery").Text = "rangefinder";
 				d.Get<CheckBox>("ChkSearchDescription").Checked = true;
 				d.Click("button3");
@@ -135,6 +141,7 @@ namespace AuctionLowPriceGrabber.Tests
 				ComboBox country = d.Get<ComboBox>("lookUpEdit2");
 				filter(() => { country.SelectedIndex = country.FindStringExact("Canada"); d.Get<RadioButton>("radioButton3").Checked = true; }, new[] { "110003" }, () => { });
 				filter(() => d.Get<RadioButton>("radioButton4").Checked = true, new[] { "110001", "110003", "110004" }, () => { });
+				filter(() => d.Get<ComboBox>("comboBoxEdit3").Text = "Canadian dollar", new[] { "110003" }, () => { });
 				Assert.Empty(d.Messages);
 			}
 		}

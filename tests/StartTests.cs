@@ -29,6 +29,33 @@ namespace AuctionLowPriceGrabber.Tests
 				Assert.Equal(File.ReadAllBytes(Path.Combine(Driver.Folder, "set_r.xml")), File.ReadAllBytes(settings));
 				Assert.Empty(d.Messages);
 			}
+			// Started from another folder, the settings still come to the exe folder.
+			File.Delete(settings);
+			using (Driver d = new Driver(Path.GetTempPath()))
+			{
+				Assert.Equal(File.ReadAllBytes(Path.Combine(Driver.Folder, "set_r.xml")), File.ReadAllBytes(settings));
+				Assert.Empty(d.Messages);
+			}
+			// With the vendor site out of reach, the stored settings serve.
+			System.Net.IWebProxy proxy = System.Net.WebRequest.DefaultWebProxy;
+			System.Net.WebRequest.DefaultWebProxy = new System.Net.WebProxy("http://127.0.0.1:1");
+			try
+			{
+				using (Driver d = new Driver())
+				{
+					Assert.Equal("Status : Online", d.Get<StatusBarPanel>("panelInet").Text);
+					Assert.Equal(6, d.Get<ComboBox>("lookUpEdit1").Items.Count);
+					Assert.Equal(100, d.Get<TrackBar>("tbPageNum").Maximum);
+					Assert.Equal("alpg", d.Get<string>("dbn"));
+					SearchTests.Quick(d, "camera", "United_States");
+					Assert.Equal(7, d.Get<System.Data.DataTable>("_Table").Rows.Count);
+					Assert.Empty(d.Messages);
+				}
+			}
+			finally
+			{
+				System.Net.WebRequest.DefaultWebProxy = proxy;
+			}
 		}
 
 		[Fact]

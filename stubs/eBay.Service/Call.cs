@@ -72,7 +72,7 @@ namespace eBay.Service.Call
 					return false;
 			if (Flag(SearchFlagsCodeType.PayPalBuyerPaymentOption) && !l.PayPal)
 				return false;
-			if (PriceRangeFilter != null && (l.Price < PriceRangeFilter.MinPrice.Value || l.Price > PriceRangeFilter.MaxPrice.Value))
+			if (PriceRangeFilter != null && !(l.Price >= PriceRangeFilter.MinPrice.Value && l.Price <= PriceRangeFilter.MaxPrice.Value))
 				return false;
 			if (!string.IsNullOrEmpty(CategoryID) && l.CategoryID != CategoryID)
 				return false;
@@ -104,22 +104,29 @@ namespace eBay.Service.Call
 			ItemType item = new ItemType();
 			item.ItemID = l.ItemID;
 			item.Title = l.Title;
-			item.ListingDetails = new ListingDetailsType();
-			item.ListingDetails.StartTime = l.Start;
-			item.ListingDetails.EndTime = l.End;
-			item.ListingDetails.ViewItemURL = "http://cgi.ebay.com/ws/eBayISAPI.dll?ViewItem&item=" + l.ItemID;
-			item.SellingStatus = new SellingStatusType();
-			item.SellingStatus.BidCount = l.Bids;
-			item.SellingStatus.CurrentPrice = new AmountType();
-			item.SellingStatus.CurrentPrice.currencyID = l.Currency;
-			item.SellingStatus.CurrentPrice.Value = l.Price;
-			item.SellingStatus.ConvertedCurrentPrice = catalog.ToUsd(l.Currency, l.Price);
+			if (l.Start.HasValue)
+			{
+				item.ListingDetails = new ListingDetailsType();
+				item.ListingDetails.StartTime = l.Start.Value;
+				item.ListingDetails.EndTime = l.End.Value;
+				item.ListingDetails.ViewItemURL = "http://cgi.ebay.com/ws/eBayISAPI.dll?ViewItem&item=" + l.ItemID;
+			}
+			if (l.Price.HasValue)
+			{
+				item.SellingStatus = new SellingStatusType();
+				item.SellingStatus.BidCount = l.Bids;
+				item.SellingStatus.CurrentPrice = new AmountType();
+				item.SellingStatus.CurrentPrice.currencyID = l.Currency;
+				item.SellingStatus.CurrentPrice.Value = l.Price.Value;
+				item.SellingStatus.ConvertedCurrentPrice = catalog.ToUsd(l.Currency, l.Price.Value);
+			}
 			if (l.BuyItNow.HasValue)
 			{
 				item.BuyItNowPrice = new AmountType();
 				item.BuyItNowPrice.currencyID = l.Currency;
 				item.BuyItNowPrice.Value = l.BuyItNow.Value;
-				item.ListingDetails.ConvertedBuyItNowPrice = catalog.ToUsd(l.Currency, l.BuyItNow.Value);
+				if (item.ListingDetails != null)
+					item.ListingDetails.ConvertedBuyItNowPrice = catalog.ToUsd(l.Currency, l.BuyItNow.Value);
 			}
 			SearchResultItemType r = new SearchResultItemType();
 			r.Item = item;

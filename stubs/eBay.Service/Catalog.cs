@@ -20,11 +20,13 @@ namespace eBay.Service.Util
 		public SiteCodeType Site;
 		public string ItemID, Title, Description, Seller, CategoryID, Country, PostalCode;
 		public CurrencyCodeType Currency;
-		public double Price;
+		/// <summary>None where the server answers without a selling status.</summary>
+		public double? Price;
 		public double? BuyItNow;
 		public int Bids;
 		public bool PayPal;
-		public DateTime Start, End;
+		/// <summary>None where the server answers without listing details.</summary>
+		public DateTime? Start, End;
 		/// <summary>Two-letter codes of the countries the seller ships to, or Worldwide.</summary>
 		public string[] ShipsTo;
 	}
@@ -63,7 +65,8 @@ namespace eBay.Service.Util
 						l.Description = f[4];
 						l.Seller = f[5];
 						l.Currency = Currency(f[6]);
-						l.Price = Number(f[7]);
+						if (f[7].Length > 0)
+							l.Price = Number(f[7]);
 						if (f[8].Length > 0)
 							l.BuyItNow = Number(f[8]);
 						l.Bids = int.Parse(f[9]);
@@ -71,8 +74,11 @@ namespace eBay.Service.Util
 						l.CategoryID = f[11];
 						l.Country = f[12];
 						l.PostalCode = f[13];
-						l.Start = DateTime.Parse(f[14], CultureInfo.InvariantCulture);
-						l.End = DateTime.Parse(f[15], CultureInfo.InvariantCulture);
+						if (f[14].Length > 0)
+						{
+							l.Start = DateTime.Parse(f[14], CultureInfo.InvariantCulture);
+							l.End = DateTime.Parse(f[15], CultureInfo.InvariantCulture);
+						}
 						l.ShipsTo = f[16].Split(' ');
 						c.Listings.Add(l);
 						break;
