@@ -117,7 +117,7 @@ namespace AuctionLowPriceGrabber
 			this.lookUpEdit1.Properties.DataSource = this._TableC;
 		}
 
-		private void RunIBrouser(string url)
+		private void RunBrowser(string url)
 		{
 			try
 			{

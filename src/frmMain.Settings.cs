@@ -247,7 +247,7 @@ namespace AuctionLowPriceGrabber
                     auc = MyID.IniReadValue("Info", "Update_Categories").Trim();
                     Identificator.PersonalID pid = new Identificator.PersonalID();
 
-                    this.AddItemsCurencyLocation(this.comboBoxEdit3);
+                    this.AddItemsCurrencyLocation(this.comboBoxEdit3);
                     this.AddItemsSeller(this.comboBoxEdit4);
                     this.AddCountryMain();
                     this._TableC.Columns.Add("ID", typeof(string));
@@ -456,7 +456,7 @@ namespace AuctionLowPriceGrabber
 			BindingManagerBase p =this.BindingContext[gridControl1.DataSource,gridControl1.DataMember];
 			rowView=(DataRowView) p.Current;
 			string itemid 	=""+rowView.Row["URL"];	
-			this.RunIBrouser(itemid);
+			this.RunBrowser(itemid);
 			}
 		}
 
@@ -503,7 +503,7 @@ namespace AuctionLowPriceGrabber
 
 		private void menuItem11_Click(object sender, System.EventArgs e)
 		{
-			this.RunIBrouser("http://www.vendor-site.example/");
+			this.RunBrowser("http://www.vendor-site.example/");
 		}
 
 		private void gridView1_CustomDrawCell(object sender, DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventArgs e)

@@ -30,7 +30,7 @@ namespace AuctionLowPriceGrabber
 		DevExpress.XtraGrid.GridControl ProductGrid { get { return gridControl1; } }
 		DevExpress.XtraGrid.Views.Grid.GridView ProductView { get { return gridView1; } }
 
-		private void AddItemsCurencyLocation(DevExpress.XtraEditors.ComboBoxEdit editor)
+		private void AddItemsCurrencyLocation(DevExpress.XtraEditors.ComboBoxEdit editor)
 		{
 			editor.Properties.Items.Clear();
 			editor.Properties.Items.Add( "Any currency" );
@@ -705,7 +705,7 @@ namespace AuctionLowPriceGrabber
 			BaseExportLink link = ProductView.CreateExportLink(provider);
 			 
 			(link as GridViewExportLink).ExpandAll = false;
-			link.Progress += new ProgressEventHandler(Export_Progerss);;
+			link.Progress += new ProgressEventHandler(Export_Progress);
 			link.ExportTo(true); 
 			dlg.Hide();
 			Cursor.Current = currCursor;
@@ -725,7 +725,7 @@ namespace AuctionLowPriceGrabber
 			return "";
 		}
 
-		private void Export_Progerss(object sender, DevExpress.XtraGrid.Export.ProgressEventArgs e) 
+		private void Export_Progress(object sender, DevExpress.XtraGrid.Export.ProgressEventArgs e) 
 		{
 			if(e.Phase == DevExpress.XtraGrid.Export.ExportPhase.Cell) 
 			{

@@ -106,7 +106,7 @@ namespace AuctionLowPriceGrabber.Tests
 				grid.CurrentCell = grid.Rows[2].Cells[0];
 				Assert.Equal("110003", ((DataRowView)d.Form.BindingContext[d.Get<DataTable>("_Table"), ""].Current)["ItemID"]);
 				d.Click("button2");
-				// Mono 6.8 cannot hand a URL to the desktop's browser; RunIBrouser shows the failure.
+				// Mono 6.8 cannot hand a URL to the desktop's browser; RunBrowser shows the failure.
 				Assert.Equal(new[] { "Cannot find the specified file" }, d.Messages);
 			}
 		}
