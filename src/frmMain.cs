@@ -59,7 +59,7 @@ namespace AuctionLowPriceGrabber
 
 		private void FindF()
 		{
-			string str;
+			string siteName;
 			frmProgress FP =new frmProgress();
 			
 			DialogResult dlgResultBy=DialogResult.OK;
@@ -94,7 +94,7 @@ namespace AuctionLowPriceGrabber
 					
 						foreach (object item in checkedListBox1.CheckedItems)
 						{
-							str=item.ToString().Trim();
+							siteName=item.ToString().Trim();
 							pp=1;
 							FP.label1.Text="Data loading ...";
 							FP.label2.Text="";
@@ -121,7 +121,7 @@ namespace AuctionLowPriceGrabber
 								apiContext.SoapApiServerUrl ="https://api.ebay.com/wsapi"; 				
 								// Specify the site
 				
-								switch (str)
+								switch (siteName)
 								{
 									case "Australia":
 										SiteNumber=1;
@@ -423,7 +423,7 @@ namespace AuctionLowPriceGrabber
 								try
 								{
 									searchResultItemTypeCollection=apiCall.GetSearchResults(tbFindString.Text);
-									int i00=searchResultItemTypeCollection.Count;
+									int resultCount=searchResultItemTypeCollection.Count;
 									//Loading...
 									
 									foreach (SearchResultItemType item1 in searchResultItemTypeCollection)
@@ -455,7 +455,7 @@ namespace AuctionLowPriceGrabber
 										{	
 											_DataRow["CurrencyID"]=item1.Item.SellingStatus.CurrentPrice.currencyID.ToString();
 											_DataRow["CurrencyValue"]=item1.Item.SellingStatus.CurrentPrice.Value.ToString();
-											if (((Object)item1.Item.SellingStatus.CurrentPrice.currencyID).ToString()!=currsite)
+											if (item1.Item.SellingStatus.CurrentPrice.currencyID.ToString()!=currsite)
 											{
 												if (item1.Item.SellingStatus.ConvertedCurrentPrice!=null)
 												{	
@@ -503,14 +503,14 @@ namespace AuctionLowPriceGrabber
 										}
 										if (item1.Item.ListingDetails!=null && item1.Item.ListingDetails.ViewItemURL!=null)
 										{	
-											_DataRow["URL"]=SetRover(item1.Item.ListingDetails.ViewItemURL, str, item1.Item.ItemID);
+											_DataRow["URL"]=SetRover(item1.Item.ListingDetails.ViewItemURL, siteName, item1.Item.ItemID);
 										}
 										_Table.Rows.Add(_DataRow);
 										irow++;
-										int k = _Table.Rows.Count / kolF;
-										int j = k * 100 / i00;
+										int loaded = _Table.Rows.Count / kolF;
+										int percent = loaded * 100 / resultCount;
 										FP.label1.Text="Binding Grid...";
-										FP.label2.Text=j.ToString()+" %";
+										FP.label2.Text=percent.ToString()+" %";
 										FP.Refresh();
 									}
 								
@@ -590,22 +590,22 @@ namespace AuctionLowPriceGrabber
 			if(sfile!="")
 			{
 				StreamWriter sw=new StreamWriter(sfile, false, System.Text.Encoding.Default);
-				string zap;
+				string line;
 				string delim=";";
-				int kol=_Table.Columns.Count;
+				int columnCount=_Table.Columns.Count;
 				for (int i=0; i<_Table.Rows.Count; i++)
 				{
 					_DataRow = _Table.Rows[i];
-					zap=""; 
-					for(int j=0; j<kol; j++)
+					line="";
+					for(int j=0; j<columnCount; j++)
 					{
-						zap=zap+_DataRow[j];
-						if (j<kol-1)
+						line=line+_DataRow[j];
+						if (j<columnCount-1)
 						{
-							zap=zap+delim;
+							line=line+delim;
 						}
 					}
-					sw.WriteLine(zap);
+					sw.WriteLine(line);
 				}   
 				sw.Flush(); 
 				sw.Close();
@@ -766,28 +766,28 @@ namespace AuctionLowPriceGrabber
 
 
 
-		private void CreateLotLink(string namefil)
+		private void CreateLotLink(string fileName)
 		{
 			string line;
-			string leftd, link;
-			char set11=(char)34;
+			string url, link;
+			char quote='"';
 
 
-			StreamWriter sw1=File.CreateText(namefil+".new");
+			StreamWriter sw1=File.CreateText(fileName+".new");
 			try
 			{
-				using(StreamReader sr=File.OpenText(namefil))
+				using(StreamReader sr=File.OpenText(fileName))
 				{
 					while((line=sr.ReadLine())!=null)
 					{
-						int ip=line.LastIndexOf("http://");
-						if (ip>0)
+						int pos=line.LastIndexOf("http://");
+						if (pos>0)
 						{
-							leftd=line.Substring(ip,line.Length-ip-5);
-							object[] dmp= new object[9]{"<a href=",set11, leftd,set11,
-														" target=",set11,"_blank",set11,">Link</a></td>"};
-							link=String.Concat(dmp);
-							line=line.Replace(leftd, link);
+							url=line.Substring(pos,line.Length-pos-5);
+							object[] parts= new object[9]{"<a href=",quote, url,quote,
+														" target=",quote,"_blank",quote,">Link</a></td>"};
+							link=String.Concat(parts);
+							line=line.Replace(url, link);
 
 						}
 						sw1.WriteLine(line);
@@ -795,8 +795,8 @@ namespace AuctionLowPriceGrabber
 					
 					sr.Close();
 					sw1.Close();
-					File.Delete(namefil);
-					File.Move(namefil+".new", namefil);
+					File.Delete(fileName);
+					File.Move(fileName+".new", fileName);
 				}
 			}
 			catch(Exception e)
