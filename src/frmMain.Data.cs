@@ -20,8 +20,8 @@ namespace AuctionLowPriceGrabber
 		private DataTable _TableC = new DataTable();
 		private DataRow _DataRow, _DataRowC;
 		private string idp, dbn, sip, uid, pu, sp;
-		private string k = "r7Qm2xLp9Vd4";
-		private string k1 = "Hs3Wb8Ke5Tn1";
+		private string settingsKey = "r7Qm2xLp9Vd4";
+		private string aidKey = "Hs3Wb8Ke5Tn1";
 		/// <summary>The export progress dialog.</summary>
 		private frmProgress dlg = new frmProgress();
 

@@ -33,13 +33,13 @@ namespace AuctionLowPriceGrabber
 			DevExpress.XtraGrid.Columns.GridColumn thisColumn;
 			DevExpress.XtraGrid.Views.Base.ColumnView cv = (DevExpress.XtraGrid.Views.Base.ColumnView)gridControl1.MainView;
 			thisColumn = cv.Columns.ColumnByName("URL");
-			bool blv=false;
+			bool urlHidden=false;
 			if(thisColumn.VisibleIndex==-1)
 			{
 				thisColumn.VisibleIndex=15;
-				blv=true;
+				urlHidden=true;
 			}
-			int w=thisColumn.Width;
+			int width=thisColumn.Width;
 			thisColumn.Width=1500;
 			string fileName="";
 
@@ -68,11 +68,11 @@ namespace AuctionLowPriceGrabber
 				this.ExportTo(new ExportHtmlProvider(fileName));
 				CreateLotLink(fileName);
 			}
-			if(blv==true)
+			if(urlHidden==true)
 			{
 				thisColumn.VisibleIndex=-1;
 			}
-			thisColumn.Width=w;
+			thisColumn.Width=width;
 			if(fileName!="")
 			{
 				this.OpenFile(fileName);
@@ -176,11 +176,11 @@ namespace AuctionLowPriceGrabber
                 {
                     aVi = System.Convert.ToDecimal(apv1);
                 }
-                string curdir6 = System.IO.Path.GetDirectoryName(Application.ExecutablePath) + "\\" + "data.ini";
-                if (File.Exists(curdir6))
+                string dataIniPath = System.IO.Path.GetDirectoryName(Application.ExecutablePath) + "\\" + "data.ini";
+                if (File.Exists(dataIniPath))
                 {
-                    MyIni.IniFile MyIDapp = new MyIni.IniFile(curdir6);
-                    apv = MyIDapp.IniReadValue("Info", "VersionApplication").Trim();
+                    MyIni.IniFile dataIni = new MyIni.IniFile(dataIniPath);
+                    apv = dataIni.IniReadValue("Info", "VersionApplication").Trim();
                     if (DecSep == ",")
                     {
                         apv = apv.Replace(".", ",");
@@ -205,10 +205,10 @@ namespace AuctionLowPriceGrabber
 
                             if (fr.ShowDialog() == DialogResult.OK)
                             {
-                                FileInfo diff = new FileInfo("setup.exe");
-                                if (diff.Exists)
+                                FileInfo setup = new FileInfo("setup.exe");
+                                if (setup.Exists)
                                 {
-                                    MyIDapp.IniWriteValue("Info", "VersionApplication", apv1);
+                                    dataIni.IniWriteValue("Info", "VersionApplication", apv1);
                                     System.Diagnostics.Process.Start("setup.exe");
                                     System.Windows.Forms.Application.Exit();
                                 }
@@ -238,13 +238,12 @@ namespace AuctionLowPriceGrabber
                 }
 
 
-                string curdir = System.IO.Path.GetDirectoryName(Application.ExecutablePath) + "\\" + "data.ini";
-                string auc;
+                string updateCategories;
 
-                if (File.Exists(curdir))
+                if (File.Exists(dataIniPath))
                 {
-                    MyIni.IniFile MyID = new MyIni.IniFile(curdir);
-                    auc = MyID.IniReadValue("Info", "Update_Categories").Trim();
+                    MyIni.IniFile dataIni = new MyIni.IniFile(dataIniPath);
+                    updateCategories = dataIni.IniReadValue("Info", "Update_Categories").Trim();
                     Identificator.PersonalID pid = new Identificator.PersonalID();
 
                     this.AddItemsCurrencyLocation(this.comboBoxEdit3);
@@ -257,21 +256,21 @@ namespace AuctionLowPriceGrabber
                     this._DataRowC["Category"] = "Any";
                     this._TableC.Rows.Add(this._DataRowC);
 
-                    if (auc == "1")
+                    if (updateCategories == "1")
                     {
                         this.menuItem17.Checked = true;
                     }
-                    if (auc == "2")
+                    if (updateCategories == "2")
                     {
                         this.menuItem17.Checked = false;
                     }
                     if (st)
                     {
-                        if (auc == "1") //and internet
+                        if (updateCategories == "1") //and internet
                         {
                             this.AddItemsCategories();
                         }
-                        if (auc == "2") //and internet
+                        if (updateCategories == "2") //and internet
                         {
                             this.FillCategoriesFromXML();
                         }
@@ -315,10 +314,8 @@ namespace AuctionLowPriceGrabber
         public string Crypt(string sKey, string sStr)
         {
             Blowfish_NET.BlowfishSimple objCrypt = new Blowfish_NET.BlowfishSimple(sKey);
-            string sChecksum = objCrypt.KeyChecksum;
             string sEncryp = objCrypt.Encrypt(sStr);
             objCrypt.Burn();
-            objCrypt = null;
             return sEncryp;
         }
 
@@ -358,10 +355,10 @@ namespace AuctionLowPriceGrabber
 				if (reader != null)
 					reader.Close();
 			}		
-			return DeCrypt(this.k,res);
+			return DeCrypt(this.settingsKey,res);
 		}
 
-		private string ReadRover(string co, string tip)
+		private string ReadRover(string site, string attribute)
 		{
 			XmlTextReader reader = null;
 			string sres="";
@@ -374,15 +371,15 @@ namespace AuctionLowPriceGrabber
 
 				while (reader.Read())
 				{
-					if (reader.Name == co)
+					if (reader.Name == site)
 					{
-						if(tip=="PlacementID")
+						if(attribute=="PlacementID")
 						{
-							sres=this.DeCrypt(this.k,reader.GetAttribute("PlacementID"));
+							sres=this.DeCrypt(this.settingsKey,reader.GetAttribute("PlacementID"));
 						}
-						if(tip=="AID")
+						if(attribute=="AID")
 						{
-							sres=this.DeCrypt(this.k1,reader.GetAttribute("AID"));
+							sres=this.DeCrypt(this.aidKey,reader.GetAttribute("AID"));
 						}
 					}
 				}
@@ -398,11 +395,10 @@ namespace AuctionLowPriceGrabber
 			}		
 			return sres;
 		}
-		private string SetRover(string sp,string Casel, string itid )
+		private string SetRover(string url,string site, string itemId )
 		{
-			string c_url=sp;
-			string s1="";
-			string s2="";
+			string placementId="";
+			string campaignId="";
 			if(!File.Exists("set_ro.xml"))
 			{
 				bool b=this.DownloadHTTPFile("http://www.vendor-site.example/set_r.xml", "set_r.xml");
@@ -422,21 +418,21 @@ namespace AuctionLowPriceGrabber
 					return "" ;
 				}
 			}
-			s1=this.ReadRover(Casel,"PlacementID");
-			s2=this.ReadRover(Casel,"AID");
-			if(sp.StartsWith("eBay.com"))
+			placementId=this.ReadRover(site,"PlacementID");
+			campaignId=this.ReadRover(site,"AID");
+			if(url.StartsWith("eBay.com"))
 			{
-				s1=this.ReadRover("eBay.com","PlacementID");
-				s2=this.ReadRover("eBay.com","AID");
+				placementId=this.ReadRover("eBay.com","PlacementID");
+				campaignId=this.ReadRover("eBay.com","AID");
 			}
 			string res="";
-			if(s1.Length>0)
+			if(placementId.Length>0)
 			{
-				res="http://rover.ebay.com/rover/1/"+s1+"/1?type=2&campid="+s2+"&toolid="+this.idp+"&customid=&ext="+itid+"&item="+itid;
+				res="http://rover.ebay.com/rover/1/"+placementId+"/1?type=2&campid="+campaignId+"&toolid="+this.idp+"&customid=&ext="+itemId+"&item="+itemId;
 			}
-			if(s1.Length==0)
+			if(placementId.Length==0)
 			{
-				res=c_url;
+				res=url;
 			}
 			
 			this.textBox2.Text=res;
@@ -455,8 +451,8 @@ namespace AuctionLowPriceGrabber
 			{
 			BindingManagerBase p =this.BindingContext[gridControl1.DataSource,gridControl1.DataMember];
 			rowView=(DataRowView) p.Current;
-			string itemid 	=""+rowView.Row["URL"];	
-			this.RunBrowser(itemid);
+			string url=""+rowView.Row["URL"];	
+			this.RunBrowser(url);
 			}
 		}
 

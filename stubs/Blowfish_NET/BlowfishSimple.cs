@@ -1,7 +1,6 @@
 // Stand-in for the Blowfish.NET library (not served): string <-> base64 Blowfish on
 // Portable.BouncyCastle's engine (ECB, PKCS#7 padding, UTF-8 text).
 using System;
-using System.Security.Cryptography;
 using System.Text;
 using Org.BouncyCastle.Crypto.Engines;
 using Org.BouncyCastle.Crypto.Paddings;
@@ -16,12 +15,6 @@ namespace Blowfish_NET
 		public BlowfishSimple(string sKey)
 		{
 			key = Encoding.UTF8.GetBytes(sKey);
-		}
-
-		/// <summary>Hex of the first four bytes of the key's SHA-1.</summary>
-		public string KeyChecksum
-		{
-			get { return BitConverter.ToString(SHA1.Create().ComputeHash(key), 0, 4).Replace("-", ""); }
 		}
 
 		public string Encrypt(string sPlainText)
