@@ -42,7 +42,7 @@ namespace AuctionLowPriceGrabber
         {
             // The progress dialog is created before validation. When a check below fails and
             // returns early, it is never shown.
-            frmProgress dlg = new frmProgress();
+            frmProgress FP = new frmProgress();
             // Starts as OK so the search goes ahead without asking when the multi-site prompt at
             // the branch below is skipped. Only that prompt can change it.
             DialogResult res = DialogResult.OK;
@@ -106,7 +106,7 @@ namespace AuctionLowPriceGrabber
                 {
                     // Show is modeless and returns at once, so the loop below keeps running while
                     // the dialog stays on screen.
-                    dlg.Show();
+                    FP.Show();
                      
                     // Sites are processed in the order they appear in the checked list. Each one
                     // gets its own API context, call object and price bounds.
@@ -117,12 +117,12 @@ namespace AuctionLowPriceGrabber
                         // The trimmed display text chooses the site in the switch below and is
                         // also passed to SetRover. The switch is an exact, case-sensitive string
                         // match.
-                        String sylo = item.ToString().Trim();
+                        String siteName = item.ToString().Trim();
 
                         // The labels are reset at the start of each site, so leftover progress
                         // text from the previous site is replaced before the request is sent.
-                        dlg.label1.Text = "Data loading ...";
-                        dlg.label2.Text = "";
+                        FP.label1.Text = "Data loading ...";
+                        FP.label2.Text = "";
 
                         pp = 2;
                         // The minimum trackers start at 100000 and the maximum trackers at 0, so
@@ -137,11 +137,10 @@ namespace AuctionLowPriceGrabber
                         MinValCurrBy = 100000;
                         MaxValCurrBy = 0;
 
-                        // ak becomes the site's index, which is stored in each row's SyteType
+                        // siteNumber becomes the site's index, which is stored in each row's SyteType
                         // column. It stays 0 when the site name matches no case below.
-                        Int32 ak = 0;
+                        Int32 siteNumber = 0;
 
-                        // Browser!
                         ApiContext apiContext = new ApiContext();
                         // All four credential values are read again through ReadVersionRover from
                         // set_r.xml for every site, using the keys DeveloperID, ApplicationID,
@@ -155,113 +154,113 @@ namespace AuctionLowPriceGrabber
                         apiContext.SoapApiServerUrl = "https://api.ebay.com/wsapi";
 
                         //Check Syte
-                        switch (sylo)
+                        switch (siteName)
                         {
                             // Each display name maps to an index from 1 to 23 and to a
-                            // SiteCodeType member. A name not listed here leaves ak at 0 and
+                            // SiteCodeType member. A name not listed here leaves siteNumber at 0 and
                             // leaves apiContext.Site unassigned by this code. Adding a site needs
                             // both a case here and a matching item in checkedListBox2.
                             case "Australia":
-                                ak = 1;
+                                siteNumber = 1;
                                 apiContext.Site = SiteCodeType.Australia;
                                 break;
                             case "Austria":
-                                ak = 2;
+                                siteNumber = 2;
                                 apiContext.Site = SiteCodeType.Austria;
                                 break;
                             case "Belgium":
-                                ak = 3;
+                                siteNumber = 3;
                                 // The list entry "Belgium" is sent as the Belgium_Dutch site code.
                                 apiContext.Site = SiteCodeType.Belgium_Dutch;
                                 break;
                             case "Canada":
-                                ak = 4;
+                                siteNumber = 4;
                                 apiContext.Site = SiteCodeType.Canada;
                                 break;
                             case "China":
-                                ak = 5;
+                                siteNumber = 5;
                                 apiContext.Site = SiteCodeType.China;
                                 break;
                             // Ebay_Motors is a list entry of its own, mapped to the eBayMotors
                             // site code rather than to a country.
                             case "Ebay_Motors":
-                                ak = 6;
+                                siteNumber = 6;
                                 apiContext.Site = SiteCodeType.eBayMotors;
                                 break;
                             case "France":
-                                ak = 7;
+                                siteNumber = 7;
                                 apiContext.Site = SiteCodeType.France;
                                 break;
                             case "Germany":
-                                ak = 8;
+                                siteNumber = 8;
                                 apiContext.Site = SiteCodeType.Germany;
                                 break;
                             case "HongKong":
-                                ak = 9;
+                                siteNumber = 9;
                                 apiContext.Site = SiteCodeType.HongKong;
                                 break;
                             case "India":
-                                ak = 10;
+                                siteNumber = 10;
                                 apiContext.Site = SiteCodeType.India;
                                 break;
                             case "Ireland":
-                                ak = 11;
+                                siteNumber = 11;
                                 apiContext.Site = SiteCodeType.Ireland;
                                 break;
                             case "Italy":
-                                ak = 12;
+                                siteNumber = 12;
                                 apiContext.Site = SiteCodeType.Italy;
                                 break;
                             case "Malaysia":
-                                ak = 13;
+                                siteNumber = 13;
                                 apiContext.Site = SiteCodeType.Malaysia;
                                 break;
                             case "Netherlands":
-                                ak = 14;
+                                siteNumber = 14;
                                 apiContext.Site = SiteCodeType.Netherlands;
                                 break;
                             case "Philippines":
-                                ak = 15;
+                                siteNumber = 15;
                                 apiContext.Site = SiteCodeType.Philippines;
                                 break;
                             case "Poland":
-                                ak = 16;
+                                siteNumber = 16;
                                 apiContext.Site = SiteCodeType.Poland;
                                 break;
                             case "Singapore":
-                                ak = 17;
+                                siteNumber = 17;
                                 apiContext.Site = SiteCodeType.Singapore;
                                 break;
                             case "Spain":
-                                ak = 18;
+                                siteNumber = 18;
                                 apiContext.Site = SiteCodeType.Spain;
                                 break;
                             case "Sweden":
-                                ak = 19;
+                                siteNumber = 19;
                                 apiContext.Site = SiteCodeType.Sweden;
                                 break;
                             case "Switzerland":
-                                ak = 20;
+                                siteNumber = 20;
                                 apiContext.Site = SiteCodeType.Switzerland;
                                 break;
                             case "Taiwan":
-                                ak = 21;
+                                siteNumber = 21;
                                 apiContext.Site = SiteCodeType.Taiwan;
                                 break;
                             // The list uses underscores in multi-word names, so United_Kingdom and
                             // United_States must be spelled exactly this way in checkedListBox2.
                             case "United_Kingdom":
-                                ak = 22;
+                                siteNumber = 22;
                                 apiContext.Site = SiteCodeType.UK;
                                 break;
                             case "United_States":
-                                ak = 23;
+                                siteNumber = 23;
                                 apiContext.Site = SiteCodeType.US;
                                 break;
                         }
 
                         //Adding Currency:
-                        String resCurr = "USD".Trim();
+                        String resCurr = "USD";
                         
 
                         // SOAP client for this request
@@ -364,7 +363,7 @@ namespace AuctionLowPriceGrabber
                                 }
                                 catch (Exception ep)
                                 {
-                                    dlg.Close();
+                                    FP.Close();
                                     // A parse error shows its message and returns from FindA
                                     // altogether. Remaining checked sites are not searched and
                                     // WriteToMySql is not reached, while rows from sites already
@@ -390,10 +389,9 @@ namespace AuctionLowPriceGrabber
                             if (comboBoxEdit3.EditValue.ToString().Trim().Length > 0 && comboBoxEdit3.EditValue.ToString().Trim() != "Any currency")
                             {
 
-                                DevExpress.XtraEditors.ComboBoxEdit cmbBox = comboBoxEdit3;
                                 // The currency name is taken from the combo's edit value. "Any
                                 // currency" or an empty value skips the whole currency block.
-                                String COR = cmbBox.EditValue.ToString().Trim();
+                                String currencyName = comboBoxEdit3.EditValue.ToString().Trim();
 
 
                                 apiCall.SearchLocationFilter = new SearchLocationFilterType();
@@ -401,49 +399,47 @@ namespace AuctionLowPriceGrabber
                                 // switch below is sent with that value.
                                 apiCall.SearchLocationFilter.Currency = 0;
 
-                                // Each display label is turned into a currency enum member by
-                                // casting a fixed integer. The integers rely on the underlying
-                                // values of the SDK's CurrencyCodeType, so any new label needs a
-                                // case here with a number matching that enum.
-                                switch (COR)
+                                // Each display label is turned into its CurrencyCodeType member,
+                                // so any new label needs a case here.
+                                switch (currencyName)
                                 {
 
                                     case "U.S. dollar":
-                                        apiCall.SearchLocationFilter.Currency = (eBay.Service.Core.Soap.CurrencyCodeType)125;
+                                        apiCall.SearchLocationFilter.Currency = CurrencyCodeType.USD;
                                         break;
 
                                     case "Australian dollar":
-                                        apiCall.SearchLocationFilter.Currency = (eBay.Service.Core.Soap.CurrencyCodeType)78;
+                                        apiCall.SearchLocationFilter.Currency = CurrencyCodeType.AUD;
                                         break;
 
 
                                     case "Canadian dollar":
-                                        apiCall.SearchLocationFilter.Currency = (eBay.Service.Core.Soap.CurrencyCodeType)28;
+                                        apiCall.SearchLocationFilter.Currency = CurrencyCodeType.CAD;
                                         break;
 
 
                                     case "Euro":
-                                        apiCall.SearchLocationFilter.Currency = (eBay.Service.Core.Soap.CurrencyCodeType)98;
+                                        apiCall.SearchLocationFilter.Currency = CurrencyCodeType.EUR;
                                         break;
 
 
                                     case "Indian Rupee":
-                                        apiCall.SearchLocationFilter.Currency = (eBay.Service.Core.Soap.CurrencyCodeType)17;
+                                        apiCall.SearchLocationFilter.Currency = CurrencyCodeType.INR;
                                         break;
 
 
                                     case "New Taiwan dollar":
-                                        apiCall.SearchLocationFilter.Currency = (eBay.Service.Core.Soap.CurrencyCodeType)148;
+                                        apiCall.SearchLocationFilter.Currency = CurrencyCodeType.TWD;
                                         break;
 
 
                                     case "Pound Sterling":
-                                        apiCall.SearchLocationFilter.Currency = (eBay.Service.Core.Soap.CurrencyCodeType)161;
+                                        apiCall.SearchLocationFilter.Currency = CurrencyCodeType.GBP;
                                         break;
 
 
                                     case "Swiss franc":
-                                        apiCall.SearchLocationFilter.Currency = (eBay.Service.Core.Soap.CurrencyCodeType)89;
+                                        apiCall.SearchLocationFilter.Currency = CurrencyCodeType.CHF;
                                         break;
 
 
@@ -451,32 +447,32 @@ namespace AuctionLowPriceGrabber
                                    
 
                                     case "Poland Zloty":
-                                        apiCall.SearchLocationFilter.Currency = (eBay.Service.Core.Soap.CurrencyCodeType)124;
+                                        apiCall.SearchLocationFilter.Currency = CurrencyCodeType.PLN;
                                         break;
 
 
                                     case "Chinese Yuan Renminbi":
-                                        apiCall.SearchLocationFilter.Currency = (eBay.Service.Core.Soap.CurrencyCodeType)34;
+                                        apiCall.SearchLocationFilter.Currency = CurrencyCodeType.CNY;
                                         break;
 
 
                                     case "Hong Kong Dollar":
-                                        apiCall.SearchLocationFilter.Currency = (eBay.Service.Core.Soap.CurrencyCodeType)66;
+                                        apiCall.SearchLocationFilter.Currency = CurrencyCodeType.HKD;
                                         break;
 
 
                                     case "Philippines Peso":
-                                        apiCall.SearchLocationFilter.Currency = (eBay.Service.Core.Soap.CurrencyCodeType)123;
+                                        apiCall.SearchLocationFilter.Currency = CurrencyCodeType.PHP;
                                         break;
 
 
                                     case "Singapore Dollar":
-                                        apiCall.SearchLocationFilter.Currency = (eBay.Service.Core.Soap.CurrencyCodeType)137;
+                                        apiCall.SearchLocationFilter.Currency = CurrencyCodeType.SGD;
                                         break;
 
 
                                     case "Swedish Krona":
-                                        apiCall.SearchLocationFilter.Currency = (eBay.Service.Core.Soap.CurrencyCodeType)146;
+                                        apiCall.SearchLocationFilter.Currency = CurrencyCodeType.SEK;
                                         break;
                                 }
 
@@ -530,8 +526,8 @@ namespace AuctionLowPriceGrabber
                                 }
                                 // The displayed country is mapped back to its key value, a
                                 // two-letter code string, which the switch below matches exactly.
-                                string Scode = this.lookUpEdit2.Properties.GetKeyValueByDisplayValue(this.lookUpEdit2.Text).ToString().Trim();
-                                switch (Scode)
+                                string countryCode = this.lookUpEdit2.Properties.GetKeyValueByDisplayValue(this.lookUpEdit2.Text).ToString().Trim();
+                                switch (countryCode)
                                 {
                                 // Each two-letter code is cast from a fixed integer to
                                 // CountryCodeType, so the numbers must follow the underlying
@@ -1234,26 +1230,26 @@ namespace AuctionLowPriceGrabber
 
                             
 
-                            // ItemLocation starts at 0 but is sent only when one of the two radio
-                            // buttons sets ItemLocationSpecified. With neither checked, the
+                            // ItemLocation starts at ItemAvailableIn but is sent only when one of
+                            // the two radio buttons sets ItemLocationSpecified. With neither checked, the
                             // element is left out of the request.
-                            apiCall.SearchLocationFilter.ItemLocation = (ItemLocationCodeType)0;
+                            apiCall.SearchLocationFilter.ItemLocation = ItemLocationCodeType.ItemAvailableIn;
                             if(this.radioButton3.Checked)
                             {
                               
-                                 // radioButton3 selects enum value 1. If radioButton4 were also
+                                 // radioButton3 selects ItemLocatedIn. If radioButton4 were also
                                  // checked, its branch would run afterwards and overwrite this
-                                 // with 0.
-                                 apiCall.SearchLocationFilter.ItemLocation = (ItemLocationCodeType)1;
+                                 // with ItemAvailableIn.
+                                 apiCall.SearchLocationFilter.ItemLocation = ItemLocationCodeType.ItemLocatedIn;
                                  apiCall.SearchLocationFilter.ItemLocationSpecified = true;
                                 
                             }
                             if(this.radioButton4.Checked)
                             {
-                                // radioButton4 sends value 0, the same value set as the default
+                                // radioButton4 sends ItemAvailableIn, the same value set as the default
                                 // above. The difference is that here the flag makes it part of the
                                 // request.
-                                apiCall.SearchLocationFilter.ItemLocation = (ItemLocationCodeType)0;
+                                apiCall.SearchLocationFilter.ItemLocation = ItemLocationCodeType.ItemAvailableIn;
                                  apiCall.SearchLocationFilter.ItemLocationSpecified = true;
                                 
                             }
@@ -1278,35 +1274,35 @@ namespace AuctionLowPriceGrabber
 
                                 // Data Colums:
                               
-                                    DataColumn SytType = new DataColumn();
-                                    SytType.DataType = System.Type.GetType("System.Int32");
+                                    DataColumn dcSiteType = new DataColumn();
+                                    dcSiteType.DataType = System.Type.GetType("System.Int32");
                                     // The column name is spelled "SyteType", and the row fill
                                     // below uses that exact string. Renaming it in one place only
                                     // throws an ArgumentException when the row is filled.
-                                    SytType.ColumnName = "SyteType";
+                                    dcSiteType.ColumnName = "SyteType";
                                     // A ReadOnly column can still be set on a row made by NewRow
                                     // that has not yet been added to a table. Once Rows.Add runs,
                                     // the value can no longer change, so every column must be
                                     // filled before the row is added.
-                                    SytType.ReadOnly = true;
-                                    _Table.Columns.Add(SytType);
+                                    dcSiteType.ReadOnly = true;
+                                    _Table.Columns.Add(dcSiteType);
 
 
-                                    DataColumn dcpc = new DataColumn();
-                                    dcpc.DataType = System.Type.GetType("System.Int32");
-                                    dcpc.ColumnName = "ID";
-                                    dcpc.ReadOnly = true;
+                                    DataColumn dcID = new DataColumn();
+                                    dcID.DataType = System.Type.GetType("System.Int32");
+                                    dcID.ColumnName = "ID";
+                                    dcID.ReadOnly = true;
                                     // Unique, together with the primary key set below, makes
                                     // Rows.Add throw if an ID repeats. irow's steady increase is
                                     // what keeps IDs distinct across sites.
-                                    dcpc.Unique = true;
-                                    _Table.Columns.Add(dcpc);
+                                    dcID.Unique = true;
+                                    _Table.Columns.Add(dcID);
 
-                                    DataColumn dcITNU = new DataColumn();
-                                    dcITNU.DataType = System.Type.GetType("System.String");
-                                    dcITNU.ColumnName = "ItemID";
-                                    dcITNU.ReadOnly = true;
-                                    _Table.Columns.Add(dcITNU);
+                                    DataColumn dcItemID = new DataColumn();
+                                    dcItemID.DataType = System.Type.GetType("System.String");
+                                    dcItemID.ColumnName = "ItemID";
+                                    dcItemID.ReadOnly = true;
+                                    _Table.Columns.Add(dcItemID);
 
 
                                     DataColumn dcTitle = new DataColumn();
@@ -1316,13 +1312,13 @@ namespace AuctionLowPriceGrabber
                                     _Table.Columns.Add(dcTitle);
 
                                    
-                                    DataColumn dcTime = new DataColumn();
+                                    DataColumn dcStartTime = new DataColumn();
                                     // Start and end times are stored as DateTime values taken
                                     // directly from the listing details.
-                                    dcTime.DataType = System.Type.GetType("System.DateTime");
-                                    dcTime.ColumnName = "StartTime";
-                                    dcTime.ReadOnly = true;
-                                    _Table.Columns.Add(dcTime);
+                                    dcStartTime.DataType = System.Type.GetType("System.DateTime");
+                                    dcStartTime.ColumnName = "StartTime";
+                                    dcStartTime.ReadOnly = true;
+                                    _Table.Columns.Add(dcStartTime);
 
                                      
                                     DataColumn dcEndTime = new DataColumn();
@@ -1391,11 +1387,11 @@ namespace AuctionLowPriceGrabber
                                     dcBTNType.ReadOnly = true;
                                     _Table.Columns.Add(dcBTNType);
 
-                                    DataColumn dcBITNType = new DataColumn();
-                                    dcBITNType.DataType = System.Type.GetType("System.Decimal");
-                                    dcBITNType.ColumnName = "BuyItNowValue";
-                                    dcBITNType.ReadOnly = true;
-                                    _Table.Columns.Add(dcBITNType);
+                                    DataColumn dcBITNVal = new DataColumn();
+                                    dcBITNVal.DataType = System.Type.GetType("System.Decimal");
+                                    dcBITNVal.ColumnName = "BuyItNowValue";
+                                    dcBITNVal.ReadOnly = true;
+                                    _Table.Columns.Add(dcBITNVal);
 
 
                                     DataColumn dcCBITNType = new DataColumn();
@@ -1433,13 +1429,13 @@ namespace AuctionLowPriceGrabber
                             // the form and the progress dialog show their current state before
                             // rows are added.
                             this.Refresh();
-                            dlg.Refresh();
+                            FP.Refresh();
 
 
-                            // kp is the number of results for this site and the denominator of the
-                            // percentage. With zero results the loop below never runs, so the
+                            // resultCount is the number of results for this site and the
+                            // denominator of the percentage. With zero results the loop below never runs, so the
                             // division is never reached.
-                            int kp = TypeCollection.Count;
+                            int resultCount = TypeCollection.Count;
 
                            
                                 foreach (SearchResultItemType TypeCollectionItem in TypeCollection)
@@ -1453,7 +1449,7 @@ namespace AuctionLowPriceGrabber
                                     // the switch. Rows from different sites can therefore be told
                                     // apart by SyteType.
                                     _DataRow["ID"] = irow;
-                                    _DataRow["SyteType"] = ak;
+                                    _DataRow["SyteType"] = siteNumber;
                                     
 
                                     // Each optional field is written only when the response
@@ -1570,7 +1566,7 @@ namespace AuctionLowPriceGrabber
                                         // The stored URL is produced by SetRover from the view
                                         // URL, the site name and the item ID. It is written only
                                         // when a view URL is present.
-                                        _DataRow["URL"] = SetRover(TypeCollectionItem.Item.ListingDetails.ViewItemURL,sylo,TypeCollectionItem.Item.ItemID);
+                                        _DataRow["URL"] = SetRover(TypeCollectionItem.Item.ListingDetails.ViewItemURL,siteName,TypeCollectionItem.Item.ItemID);
                                     }
 
                                   
@@ -1588,10 +1584,10 @@ namespace AuctionLowPriceGrabber
                                     // 25, then 25 * 100 / 100 = 25 %. The 50th row of the second
                                     // site gives 150 / 2 = 75 %.
                                     int loaded = _Table.Rows.Count / kolA;
-                                    int proc = (loaded * 100) / kp;
-                                    dlg.label1.Text = "Binding Grid...";
-                                    dlg.label2.Text = proc.ToString() + " %";
-                                    dlg.Refresh();
+                                    int percent = (loaded * 100) / resultCount;
+                                    FP.label1.Text = "Binding Grid...";
+                                    FP.label2.Text = percent.ToString() + " %";
+                                    FP.Refresh();
 
                                 
                             }
@@ -1617,7 +1613,7 @@ namespace AuctionLowPriceGrabber
 
                 // Runs after the loop even when the confirmation dialog was declined and nothing
                 // was shown, so Close is called on a dialog that never appeared.
-                dlg.Close();
+                FP.Close();
                 // WriteToMySql is called once per search, after all sites, with the untrimmed
                 // query text. It is not reached when the price parsing returned early.
                 WriteToMySql(TxtQuery.Text);
