@@ -1,7 +1,7 @@
 /*
  * Searches the checked country sites for listings that match the keyword and loads them into one
  * DataTable, which is bound to the grid. FindA first requires at least one checked site and a
- * non-blank query, and needs the st flag set. For each site it builds a fresh ApiContext and
+ * non-blank query, and needs the online flag set. For each site it builds a fresh ApiContext and
  * GetSearchResultsCall from the form's filter controls, fetches a single page of results and adds
  * one row per listing. While adding rows it updates form-level minimum and maximum price fields
  * and a modeless progress dialog. After the site loop it closes the dialog and passes the query
@@ -61,9 +61,9 @@ namespace AuctionLowPriceGrabber
                 return;
             }
             
-            // The whole search, including the final WriteToMySql call, depends on the st field.
+            // The whole search, including the final WriteToMySql call, depends on the online field.
             // When it is false, only the offline message is shown and no table or field changes.
-            if (st)
+            if (online)
             {
                 // Row IDs restart at 1 for each search. The table is cleared just below, so the
                 // unique ID column cannot collide with old rows. Within one search irow keeps
@@ -124,7 +124,7 @@ namespace AuctionLowPriceGrabber
                         FP.label1.Text = "Data loading ...";
                         FP.label2.Text = "";
 
-                        pp = 2;
+                        lastSearch = 2;
                         // The minimum trackers start at 100000 and the maximum trackers at 0, so
                         // the first price seen replaces both. For prices 12.5, 40 and 7, the
                         // minimum ends at 7 and the maximum at 40. A price of 100000 or more never

@@ -13,8 +13,8 @@ namespace AuctionLowPriceGrabber
 {
 	public partial class frmMain : System.Windows.Forms.Form
 	{
-		private bool st;
-		private int irow, kolF, kolA, iPageNum, pp;
+		private bool online;
+		private int irow, kolF, kolA, iPageNum, lastSearch;
 		private double MinValByItNow, MaxValByItNow, MinValCurr, MaxValCurr, MinValCurrBy, MaxValCurrBy;
 		private DataTable _Table = new DataTable();
 		private DataTable _TableC = new DataTable();

@@ -43,23 +43,23 @@ namespace AuctionLowPriceGrabber
 			thisColumn.Width=1500;
 			string fileName="";
 
-			if(pp==0)
+			if(lastSearch==0)
 			{
 				fileName=this.ShowSaveFileDialog("HTML Document","HTML Documents|*.html",System.Windows.Forms.Application.ProductName);
 			}
-			if(pp==1 && tbFindString.Text.Length>0)
+			if(lastSearch==1 && tbFindString.Text.Length>0)
 			{
 				fileName=this.ShowSaveFileDialog("HTML Document","HTML Documents|*.html",tbFindString.Text);
 			}
-			if(pp==1 && tbFindString.Text.Length==0)
+			if(lastSearch==1 && tbFindString.Text.Length==0)
 			{
 				fileName=this.ShowSaveFileDialog("HTML Document","HTML Documents|*.html",System.Windows.Forms.Application.ProductName);
 			}
-			if(pp==2 && TxtQuery.Text.Length>0)
+			if(lastSearch==2 && TxtQuery.Text.Length>0)
 			{
 				fileName=this.ShowSaveFileDialog("HTML Document","HTML Documents|*.html",TxtQuery.Text);
 			}
-			if(pp==2 && TxtQuery.Text.Length==0)
+			if(lastSearch==2 && TxtQuery.Text.Length==0)
 			{
 				fileName=this.ShowSaveFileDialog("HTML Document","HTML Documents|*.html",System.Windows.Forms.Application.ProductName);
 			}
@@ -227,8 +227,8 @@ namespace AuctionLowPriceGrabber
 
 
                 CreateMyStatusBar();
-                this.st = TestInternetStatus();
-                if (st)
+                this.online = TestInternetStatus();
+                if (online)
                 {
                     this.panelInet.Text = "Status : Online";
                 }
@@ -264,7 +264,7 @@ namespace AuctionLowPriceGrabber
                     {
                         this.menuItem17.Checked = false;
                     }
-                    if (st)
+                    if (online)
                     {
                         if (updateCategories == "1") //and internet
                         {
@@ -275,7 +275,7 @@ namespace AuctionLowPriceGrabber
                             this.FillCategoriesFromXML();
                         }
                     }
-                    if (st == false)
+                    if (online == false)
                     {
                         this.FillCategoriesFromXML();
                     }
@@ -440,9 +440,9 @@ namespace AuctionLowPriceGrabber
 		}
 		private void OpenLot()
 		{
-			this.st=TestInternetStatus();
+			this.online=TestInternetStatus();
 			DataRowView rowView;
-			if(!this.st)
+			if(!this.online)
 			{
 				System.Windows.Forms.MessageBox.Show("Status : Offline !");
 				return;

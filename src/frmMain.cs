@@ -75,7 +75,7 @@ namespace AuctionLowPriceGrabber
 			}
 			else
 			{
-				if (st==true)
+				if (online==true)
 				{
 					irow=1;
 					int countkol=1;
@@ -95,7 +95,7 @@ namespace AuctionLowPriceGrabber
 						foreach (object item in checkedListBox1.CheckedItems)
 						{
 							siteName=item.ToString().Trim();
-							pp=1;
+							lastSearch=1;
 							FP.label1.Text="Data loading ...";
 							FP.label2.Text="";
 							MinValByItNow=100000;
@@ -566,23 +566,23 @@ namespace AuctionLowPriceGrabber
 		private void menuItem3_Click(object sender, System.EventArgs e)
 		{
 			string sfile="";
-			if (pp==0)
+			if (lastSearch==0)
 			{	
 				sfile =ShowSaveFileDialog("CSV Document", "csv|*.csv", Application.ProductName);
 			}
-			if (pp==1 && this.tbFindString.Text.Length>0)
+			if (lastSearch==1 && this.tbFindString.Text.Length>0)
 			{
 				sfile =ShowSaveFileDialog("CSV Document", "csv|*.csv", this.tbFindString.Text);
 			}
-			if (pp==1 && this.tbFindString.Text.Length==0)
+			if (lastSearch==1 && this.tbFindString.Text.Length==0)
 			{
 				sfile =ShowSaveFileDialog("CSV Document", "csv|*.csv", Application.ProductName);
 			}
-			if (pp==2 && this.TxtQuery.Text.Length>0)
+			if (lastSearch==2 && this.TxtQuery.Text.Length>0)
 			{
 				sfile =ShowSaveFileDialog("CSV Document", "csv|*.csv", this.TxtQuery.Text);
 			}
-			if (pp==2 && this.TxtQuery.Text.Length==0)
+			if (lastSearch==2 && this.TxtQuery.Text.Length==0)
 			{
 				sfile =ShowSaveFileDialog("CSV Document", "csv|*.csv", Application.ProductName);
 			}
@@ -648,23 +648,23 @@ namespace AuctionLowPriceGrabber
 		private void menuItem6_Click_1(object sender, System.EventArgs e)
 		{
 			string sfile="";
-			if (pp==0)
+			if (lastSearch==0)
 			{	
 				sfile =ShowSaveFileDialog("Microsoft Excel Document", "Microsoft Excel|*.xls", Application.ProductName);
 			}
-			if (pp==1 && this.tbFindString.Text.Length>0)
+			if (lastSearch==1 && this.tbFindString.Text.Length>0)
 			{
 				sfile =ShowSaveFileDialog("Microsoft Excel Document", "Microsoft Excel|*.xls", this.tbFindString.Text);
 			}
-			if (pp==1 && this.tbFindString.Text.Length==0)
+			if (lastSearch==1 && this.tbFindString.Text.Length==0)
 			{
 				sfile =ShowSaveFileDialog("Microsoft Excel Document", "Microsoft Excel|*.xls", Application.ProductName);
 			}
-			if (pp==2 && this.TxtQuery.Text.Length>0)
+			if (lastSearch==2 && this.TxtQuery.Text.Length>0)
 			{
 				sfile =ShowSaveFileDialog("Microsoft Excel Document", "Microsoft Excel|*.xls", this.TxtQuery.Text);
 			}
-			if (pp==2 && this.TxtQuery.Text.Length==0)
+			if (lastSearch==2 && this.TxtQuery.Text.Length==0)
 			{
 				sfile =ShowSaveFileDialog("Microsoft Excel Document", "Microsoft Excel|*.xls", Application.ProductName);
 			}
@@ -737,23 +737,23 @@ namespace AuctionLowPriceGrabber
 		private void menuItem12_Click(object sender, System.EventArgs e)
 		{
 			string sfile="";
-			if (pp==0)
+			if (lastSearch==0)
 			{	
 				sfile =ShowSaveFileDialog("Text Document", "Text Files|*.txt", Application.ProductName);
 			}
-			if (pp==1 && this.tbFindString.Text.Length>0)
+			if (lastSearch==1 && this.tbFindString.Text.Length>0)
 			{
 				sfile =ShowSaveFileDialog("Text Document", "Text Files|*.txt", this.tbFindString.Text);
 			}
-			if (pp==1 && this.tbFindString.Text.Length==0)
+			if (lastSearch==1 && this.tbFindString.Text.Length==0)
 			{
 				sfile =ShowSaveFileDialog("Text Document", "Text Files|*.txt", Application.ProductName);
 			}
-			if (pp==2 && this.TxtQuery.Text.Length>0)
+			if (lastSearch==2 && this.TxtQuery.Text.Length>0)
 			{
 				sfile =ShowSaveFileDialog("Text Document", "Text Files|*.txt", this.TxtQuery.Text);
 			}
-			if (pp==2 && this.TxtQuery.Text.Length==0)
+			if (lastSearch==2 && this.TxtQuery.Text.Length==0)
 			{
 				sfile =ShowSaveFileDialog("Text Document", "Text Files|*.txt", Application.ProductName);
 			}

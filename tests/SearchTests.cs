@@ -75,7 +75,7 @@ namespace AuctionLowPriceGrabber.Tests
 			{
 				Quick(d, "camera");
 				Quick(d, "   ", "United_States");
-				d.Set("st", false);
+				d.Set("online", false);
 				Quick(d, "camera");
 				Assert.Equal(new[] { "Please select Site Type (country) to start search !", "Please specify keyword or item number !", "Status : Offline !" }, d.Messages);
 				Assert.Equal(0, Rows(d).Rows.Count);
